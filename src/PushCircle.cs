@@ -29,6 +29,7 @@ public class PushCircle : MonoBehaviour
         {
             // The slider sets how far along the arm the circle sits; mDir picks the side.
             transform.localPosition = new Vector3(miValor.value * mDir, 0);
+            ultimoValor = miValor.value;
         }
         else
         {
@@ -87,8 +88,6 @@ public class PushCircle : MonoBehaviour
 
     void TerminarJuego()
     {
-        // Keeps the arm position so FixedUpdate can keep sliding from it after game over.
-        ultimoValor = miValor.value;
             Instantiate(Animaciones[3],gameObject.transform.position, Quaternion.identity);
             ReproduceAudio(3);
 

@@ -17,8 +17,8 @@ public class _ctrGrav : MonoBehaviour
         // Unit direction from Planeta to this object, so the force has a fixed size of 15 whatever
         // the distance.
         directionOfBirdFromPlanet = (transform.position - Planeta.position).normalized;
-        // The force is applied to Planeta's body, pushing it away from this object; Planeta needs
-        // a Rigidbody2D.
+        // The force is applied to Planeta's body, pulling it toward this object; Planeta needs a
+        // Rigidbody2D.
         Planeta.GetComponent<Rigidbody2D>().AddForce(directionOfBirdFromPlanet * gravitationalForce);
     }
 }
