@@ -43,6 +43,7 @@ public static class Program
             circulo.mDir = mDir;
             circulo.miValor = slider;
             circulo.Animaciones = "0123".Select(i => Nuevo<AnimComportamiento>("Efecto" + i, true).gameObject).ToArray();
+            Array.ForEach(circulo.Animaciones, a => a.transform.position = Vector3.forward);
             circulo.sfx = sfx;
             circulo.gameObject.AddComponent<AudioSource>();
             circulo.gameObject.AddComponent<SpriteRenderer>();

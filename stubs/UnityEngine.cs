@@ -73,7 +73,7 @@ public class Transform : Component
     static Vector3 Girar(Vector3 v, float grados)
     {
         float r = grados * MathF.PI / 180;
-        return new Vector3(v.x * MathF.Cos(r) - v.y * MathF.Sin(r), v.x * MathF.Sin(r) + v.y * MathF.Cos(r));
+        return new Vector3(v.x * MathF.Cos(r) - v.y * MathF.Sin(r), v.x * MathF.Sin(r) + v.y * MathF.Cos(r), v.z);
     }
 }
 
@@ -201,9 +201,9 @@ public static class Motor
         {
             c.gameObject.componentes.Remove(c);
         }
-        else if (objetos.Remove((GameObject)obj))
+        else if (obj is GameObject o && objetos.Remove(o))
         {
-            objetos.Where(h => h.transform.parent == ((GameObject)obj).transform).ToList().ForEach(Quitar);
+            objetos.Where(h => h.transform.parent == o.transform).ToList().ForEach(Quitar);
         }
     }
 }
