@@ -3,23 +3,23 @@ using UnityEngine;
 public class Slide_Comportamiento : MonoBehaviour
 {
     float myValor;
-    bool estadoB;
+    bool empujado;
 
     private void FixedUpdate()
     {
         // Without a SlideComp call in the last step the slider drops 0.3 per second; the flag
         // clears each step, so calls must keep coming.
-        if (!estadoB)
+        if (!empujado)
         {
             myValor = GetComponent<UnityEngine.UI.Slider>().value;
             myValor -= Time.deltaTime * 0.3f;
             GetComponent<UnityEngine.UI.Slider>().value = myValor;
         }
-        estadoB = false;
+        empujado = false;
     }
 
     public void SlideComp()
     {
-        estadoB = true;
+        empujado = true;
     }
 }
