@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class Slide_Comportamiento : MonoBehaviour
 {
-    float myValor;
     bool empujado;
 
     private void FixedUpdate()
@@ -11,9 +10,7 @@ public class Slide_Comportamiento : MonoBehaviour
         // clears each step, so calls must keep coming.
         if (!empujado)
         {
-            myValor = GetComponent<UnityEngine.UI.Slider>().value;
-            myValor -= Time.deltaTime * 0.3f;
-            GetComponent<UnityEngine.UI.Slider>().value = myValor;
+            GetComponent<UnityEngine.UI.Slider>().value -= Time.deltaTime * 0.3f;
         }
         empujado = false;
     }
